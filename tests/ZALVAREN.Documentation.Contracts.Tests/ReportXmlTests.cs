@@ -106,7 +106,6 @@ namespace ZALVAREN.Documentation.Contracts.Tests
 			var results = page.Element("Items").Elements("ElementResult").ToList();
 			Assert.Null(results[0].Attribute("Visible"));
 			Assert.Equal("false", (string)results[1].Attribute("Visible"));
-			Assert.Null(results[0].Attribute("SymbolColorArgb"));
 			Assert.DoesNotContain("SymbolColorArgb", root.ToString());
 			var column = results[0].Descendants("ArrayColumn").Single();
 			Assert.Null(column.Attribute("Width"));
