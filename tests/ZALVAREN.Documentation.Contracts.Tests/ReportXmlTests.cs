@@ -39,11 +39,12 @@ namespace ZALVAREN.Documentation.Contracts.Tests
 			};
 
 			string xml = Write(navigation);
-			var main = XDocument.Parse(xml).Descendants("NavPage").First();
+			var document = XDocument.Parse(xml);
+			var main = document.Descendants("NavPage").First();
 			Assert.Equal("25", (string)main.Attribute("TabPosPercent"));
 			Assert.Equal("true", (string)main.Attribute("AddPageBreak"));
 			Assert.Null(main.Attribute("Underlined"));
-			Assert.Null(XDocument.Parse(xml).Descendants("ElementResult").First(e => (string)e.Attribute("Name") == "Sign").Attribute("Value"));
+			Assert.Null(document.Descendants("ElementResult").First(e => (string)e.Attribute("Name") == "Sign").Attribute("Value"));
 
 			var read = Read(xml);
 			Assert.Equal("LT-1", read.DocumentData.DeviceTag);
