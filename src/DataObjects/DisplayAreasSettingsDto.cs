@@ -2,7 +2,7 @@
  * Equality is loose only for the floating-point members. Range, thresholds and minimum angle match
  * when their IEEE bit patterns are at most one step apart, through HasMinimalDifference. Every
  * other member must match exactly. The == and != operators handle nulls and then defer to
- * Equals(DisplayAreasSettingsDto). GetHashCode combines every member with XOR.
+ * Equals(DisplayAreasSettingsDto). GetHashCode combines the exactly compared members with XOR.
  */
 using System;
 
@@ -259,19 +259,14 @@ namespace ZALVAREN.Documentation.Contracts.DataObjects
 		/// </summary>
 		public override bool Equals(object obj) => Equals(obj as DisplayAreasSettingsDto);
 		/// <summary>
-		/// XOR of each member's hash. Null strings contribute 0, and a null Decimals contributes 0
+		/// XOR of each exactly compared member's hash; range and thresholds are left out, as Equals
+		/// lets them differ by one step. Null strings contribute 0, and a null Decimals contributes 0
 		/// as well.
 		/// </summary>
-		public override int GetHashCode() => RangeMin.GetHashCode()
-				^ RangeMax.GetHashCode()
-				^ (Unit?.GetHashCode() ?? 0)
+		public override int GetHashCode() => (Unit?.GetHashCode() ?? 0)
 				^ Decimals.GetHashCode()
 				^ NumberOfRanges.GetHashCode()
 				^ PercentScale.GetHashCode()
-				^ Threshold1.GetHashCode()
-				^ Threshold2.GetHashCode()
-				^ Threshold3.GetHashCode()
-				^ Threshold4.GetHashCode()
 				^ Range1UseColor.GetHashCode()
 				^ Range1Color_R.GetHashCode()
 				^ Range1Color_G.GetHashCode()

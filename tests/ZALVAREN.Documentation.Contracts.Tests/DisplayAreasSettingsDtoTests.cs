@@ -49,6 +49,8 @@ namespace ZALVAREN.Documentation.Contracts.Tests
 			other.Threshold3 = value2;
 
 			Assert.Equal(expected, settings == other);
+			if (expected)
+				Assert.Equal(settings.GetHashCode(), other.GetHashCode());
 		}
 
 		[Fact]
