@@ -2,7 +2,7 @@
  * Equality is loose only for the floating-point members. Range, thresholds and minimum angle match
  * when their IEEE bit patterns are at most one step apart, through HasMinimalDifference. Every
  * other member must match exactly. The == and != operators handle nulls and then defer to
- * Equals(DisplayAreasSettingsDto). GetHashCode combines the exactly compared members with XOR.
+ * Equals(DisplayAreasSettingsDto). GetHashCode combines every member but range and thresholds with XOR.
  */
 using System;
 
@@ -259,9 +259,8 @@ namespace ZALVAREN.Documentation.Contracts.DataObjects
 		/// </summary>
 		public override bool Equals(object obj) => Equals(obj as DisplayAreasSettingsDto);
 		/// <summary>
-		/// XOR of each exactly compared member's hash; range and thresholds are left out, as Equals
-		/// lets them differ by one step. Null strings contribute 0, and a null Decimals contributes 0
-		/// as well.
+		/// XOR of each member's hash but range and thresholds, which Equals lets differ by one step.
+		/// Null strings contribute 0, and a null Decimals contributes 0 as well.
 		/// </summary>
 		public override int GetHashCode() => (Unit?.GetHashCode() ?? 0)
 				^ Decimals.GetHashCode()
